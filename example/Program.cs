@@ -13,11 +13,13 @@ IConfiguration configuration = new ConfigurationBuilder().AddCommandLine(args).B
 SqlSugarClient client = SqlsugarSetup.AddSqlsugarSetup(configuration, "Main", "Logs");
 App.RootServices = new ServiceCollection().AddSingleton<ISqlSugarClient>(client).BuildServiceProvider();
 
+Console.WriteLine(new Repository<Plain>(client).Context == client);
 ISqlSugarClient context = new Repository<Log>().Context;
-Console.WriteLine($"Repository<Log>: {context.CurrentConnectionConfig.ConfigId} {context.CurrentConnectionConfig.ConnectionString}");
+Console.WriteLine($"{context.CurrentConnectionConfig.ConfigId} {context.CurrentConnectionConfig.ConnectionString}");
 // As SqlSugar does when a statement runs or fails.
 context.Aop.OnLogExecuting("SELECT * FROM Log WHERE Id BETWEEN @Id AND @IdMax", [new SugarParameter("@Id", 10), new SugarParameter("@IdMax", 20)]);
 context.Aop.OnError(new SqlSugarException("INSERT INTO Log (Message) VALUES (@Message)", new[] { new SugarParameter("@Message", "disk full") }));
 
 [Tenant("Logs")]
 class Log { }
+class Plain { }

@@ -13,7 +13,7 @@ public class Repository<T> : SimpleClient<T> where T : class, new() {
 
     public Repository(ISqlSugarClient context = null) : base(context) {
         object obj = typeof(T).GetCustomAttribute<TenantAttribute>()?.configId;
-        Context = App.GetService<ISqlSugarClient>(null).AsTenant().GetConnection(obj);
+        if (obj != null) Context = App.GetService<ISqlSugarClient>(null).AsTenant().GetConnection(obj);
         itenant = App.GetService<ISqlSugarClient>(null).AsTenant();
     }
 }
