@@ -27,7 +27,7 @@ public static class SqlsugarSetup {
                 });
             }
         }
-        SqlSugarClient sqlsugarclient = new SqlSugarClient(list, delegate(SqlSugarClient db) {
+        return new SqlSugarClient(list, delegate(SqlSugarClient db) {
             db.Aop.OnLogExecuting = delegate(string sql, SugarParameter[] pars) {
                 Console.WriteLine(UtilMethods.GetNativeSql(sql, pars));
             };
@@ -35,6 +35,5 @@ public static class SqlsugarSetup {
                 Console.WriteLine(UtilMethods.GetNativeSql(exp.Sql, (SugarParameter[])exp.Parametres));
             };
         });
-        return sqlsugarclient;
     }
 }
