@@ -12,8 +12,8 @@ public class Repository<T> : SimpleClient<T> where T : class, new() {
     protected ITenant itenant;
 
     public Repository(ISqlSugarClient context = null) : base(context) {
-        object obj = typeof(T).GetCustomAttribute<TenantAttribute>()?.configId;
-        if (obj != null) Context = App.GetService<ISqlSugarClient>(null).AsTenant().GetConnection(obj);
+        object configId = typeof(T).GetCustomAttribute<TenantAttribute>()?.configId;
+        if (configId != null) Context = App.GetService<ISqlSugarClient>(null).AsTenant().GetConnection(configId);
         itenant = App.GetService<ISqlSugarClient>(null).AsTenant();
     }
 }

@@ -13,16 +13,16 @@ namespace Zalvirio.Analysis.Web.Core;
 public static class SqlsugarSetup {
     public static SqlSugarClient AddSqlsugarSetup(IConfiguration configuration, params string[] dbName) {
         List<ConnectionConfig> list = new List<ConnectionConfig>();
-        foreach (string text in dbName) {
+        foreach (string name in dbName) {
             // Names whose connection string is missing or blank are skipped silently, so a call
             // with only such names returns a client with no connections.
-            if (!string.IsNullOrWhiteSpace(configuration.GetConnectionString(text))) {
+            if (!string.IsNullOrWhiteSpace(configuration.GetConnectionString(name))) {
                 // ConfigId reuses the connection-string name, so a repository can pick this
                 // connection by its tenant id.
                 list.Add(new ConnectionConfig {
-                    ConnectionString = configuration.GetConnectionString(text),
+                    ConnectionString = configuration.GetConnectionString(name),
                     DbType = DbType.SqlServer,
-                    ConfigId = text,
+                    ConfigId = name,
                     IsAutoCloseConnection = true
                 });
             }
